@@ -8,6 +8,14 @@ namespace ConsoleApplication1
     class Program
     {
         /// <summary>
+        /// Merges the page args[0] into the folder args[1].
+        /// </summary>
+        static void Main(string[] args)
+        {
+            MergeFiles(args[0], args[1]);
+        }
+
+        /// <summary>
         /// Moves an exported page and its "&lt;name&gt;.files" image folder into pathToHtml beside
         /// the page. For "C:\out\slide1.htm", images come from "C:\out\slide1.files".
         /// </summary>
