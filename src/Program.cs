@@ -34,10 +34,10 @@ namespace ConsoleApplication1
                 File.Copy(file, destPath, true);
             }
 
-            string s = File.ReadAllText(slideImagePath);
+            string html = File.ReadAllText(slideImagePath);
             // Drops the folder prefix so "slide1.files/img.png" becomes "img.png", which matches
             // the images now copied beside the page.
-            string replacedString = s.Replace(imgFolderName + "/", string.Empty);
+            string replacedString = html.Replace(imgFolderName + "/", string.Empty);
             string saveFileLocation = Path.Combine(pathToHtmlDirectory, Path.GetFileName(slideImagePath));
             File.WriteAllText(saveFileLocation, replacedString);
 
